@@ -778,7 +778,8 @@ public class DataManager : MonoBehaviour
 
     public int GetGoldNum()
     {
-        return 999999888;
+        goldNum = PlayerPrefs.GetInt("GoldNum");
+        return goldNum;
     }
 
     public void SetDiamondNum(int number)
@@ -788,7 +789,8 @@ public class DataManager : MonoBehaviour
 
     public int GetDiamondNum()
     {
-        return 999999888;
+        diamondNum = PlayerPrefs.GetInt("DiamondNum");
+        return diamondNum;
     }
 
     /// <summary>

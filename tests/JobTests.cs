@@ -121,6 +121,20 @@ public class JobTests
     }
 
     [Fact]
+    public void GoldAndDiamondsAreTheStoredBalances()
+    {
+        DataManager data = Boot();
+        data.SetGoleNum(120);
+        data.SetDiamondNum(8);
+        Assert.Equal(120, data.GetGoldNum());
+        Assert.Equal(8, data.GetDiamondNum());
+
+        DataManager next = Boot();
+        Assert.Equal(120, next.goldNum);
+        Assert.Equal(8, next.diamondNum);
+    }
+
+    [Fact]
     public void VideoCountsAndLastWatchTimesAreStored()
     {
         DataManager data = Boot();

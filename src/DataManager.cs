@@ -941,7 +941,7 @@ public class DataManager : MonoBehaviour
     /// </summary>
     /// <param name="longTime">记录时间</param>
     /// <param name="cur">当前视频观看次数</param>
-    public void JudgeTimeSurpassOneDayInWatchVideo(long longTime, int cur)
+    public void JudgeTimeSurpassOneDayInWatchVideo(long longTime, ref int cur)
     {
         System.DateTime nowTime = System.DateTime.Now;
         long cuttentTime = nowTime.Ticks;

@@ -152,6 +152,18 @@ public class JobTests
     }
 
     [Fact]
+    public void DailyResetClearsOnlyACountWatchedOverADayAgo()
+    {
+        DataManager data = Boot();
+        int twoDaysAgo = 3;
+        int anHourAgo = 3;
+        data.JudgeTimeSurpassOneDayInWatchVideo(DateTime.Now.AddDays(-2).Ticks, ref twoDaysAgo);
+        data.JudgeTimeSurpassOneDayInWatchVideo(DateTime.Now.AddHours(-1).Ticks, ref anHourAgo);
+        Assert.Equal(0, twoDaysAgo);
+        Assert.Equal(3, anHourAgo);
+    }
+
+    [Fact]
     public void TutorialOpensOnAStepAndClosingAdvancesAndSavesIt()
     {
         DataManager data = Boot();

@@ -425,6 +425,9 @@ public class DataManager : MonoBehaviour
     //显示视频提示
     public void ShowVideoTip(string content, Transform parent)
     {
+        GameObject tip = new GameObject("VideoTip");
+        tip.transform.SetParent(parent, false);
+        tip.AddComponent<Text>().text = content;
     }
 
     /// <summary>

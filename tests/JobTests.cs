@@ -198,6 +198,32 @@ public class JobTests
     }
 
     [Fact]
+    public void AWatchedVideoRunsTheRewardAndShowsNoTip()
+    {
+        Transform parent = new GameObject("Shop").transform;
+        bool rewarded = false;
+        bool failed = false;
+        GMGSDK.answer = (true, PushType.VIDEO, AdPlayResultCode.SUCCESS, 0);
+        Assert.True(Boot().OnVideoGiftPackgeClick(5, parent, () => rewarded = true, () => failed = true));
+        Assert.True(rewarded);
+        Assert.False(failed);
+        Assert.Equal(0, parent.childCount);
+    }
+
+    [Fact]
+    public void AVideoInCoolDownShowsItsTipWithTheSecondsAndRunsTheFailure()
+    {
+        Transform parent = new GameObject("Shop").transform;
+        bool rewarded = false;
+        bool failed = false;
+        GMGSDK.answer = (false, PushType.VIDEO, AdPlayResultCode.COOL_DOWN_TIME, 30);
+        Assert.False(Boot().OnVideoGiftPackgeClick(5, parent, () => rewarded = true, () => failed = true));
+        Assert.False(rewarded);
+        Assert.True(failed);
+        Assert.Equal("视频冷却中，请30秒后再来", parent.GetChild(0).gameObject.GetComponent<Text>().text);
+    }
+
+    [Fact]
     public void SplashScreenAdAsksTheSdk()
     {
         Boot().OpenScreenAdvertisement(12);

@@ -26,7 +26,7 @@ namespace UnityEngine
                 ?.Invoke(this, BindingFlags.DoNotWrapExceptions, null, null, null);
         }
 
-        internal void Awake()
+        internal void Wake()
         {
             if (!awoken)
             {
@@ -72,7 +72,7 @@ namespace UnityEngine
             components.Add(component);
             if (activeSelf && component is MonoBehaviour behaviour)
             {
-                behaviour.Awake();
+                behaviour.Wake();
             }
             return component;
         }
@@ -90,7 +90,7 @@ namespace UnityEngine
             {
                 if (value)
                 {
-                    behaviour.Awake();
+                    behaviour.Wake();
                 }
                 else if (behaviour.awoken)
                 {

@@ -681,8 +681,7 @@ public class DataManager : MonoBehaviour
 
     /// <summary>
     /// Writes the same defaults SetLoadData would use, but only to PlayerPrefs. _savePlayers in
-    /// memory keeps its values until SetLoadData runs again. Skills are written from memory, not
-    /// reset.
+    /// memory keeps its values until SetLoadData runs again.
     /// </summary>
     public void SetClearSave()
     {
@@ -706,7 +705,7 @@ public class DataManager : MonoBehaviour
 
         for (int i = 0; i < _savePlayers.saveSkills.Length; i++)
         {
-            PlayerPrefs.SetInt("SaveSkillI" + i.ToString(), _savePlayers.saveSkills[i]);
+            PlayerPrefs.SetInt("SaveSkillI" + i.ToString(), 0);
         }
 
         PlayerPrefs.SetInt("SaveSelectGunIs" + 0, 0);

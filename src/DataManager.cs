@@ -470,6 +470,7 @@ public class DataManager : MonoBehaviour
         // The SDK calls this lambda later. Only SUCCESS runs callback. Every other listed code
         // shows a localized tip and runs failueAct if given. Unlisted codes, and types other than
         // VIDEO or AD, run neither.
+        isLookSuccess = false;
         GMGSDK.ShowAdAndVideo(pos, (bool success, PushType type, AdPlayResultCode resultCode, int cdTm) =>
         {
             Debug.Log("type" + type);
@@ -546,8 +547,8 @@ public class DataManager : MonoBehaviour
 
         });
 
-        // Returns whatever isLookSuccess holds at this moment. The SDK callback above may set it
-        // after this call has returned.
+        // True only when the SDK has already reported SUCCESS for this request. The SDK callback
+        // above may still run after this call has returned.
         return isLookSuccess;
 
 

@@ -946,13 +946,10 @@ public class DataManager : MonoBehaviour
     /// <param name="cur">当前视频观看次数</param>
     public void JudgeTimeSurpassOneDayInWatchVideo(long longTime, ref int cur)
     {
-        System.DateTime nowTime = System.DateTime.Now;
-        long cuttentTime = nowTime.Ticks;
-        string test = cuttentTime.ToString();
+        long currentTime = System.DateTime.Now.Ticks;
 
-        // 864000000000 ticks is one day: 24 h × 3600 s × 10,000,000 ticks per second. DateTime.Now
-        // is local time, so the stored value must be local ticks too.
-        if ((cuttentTime - longTime) > 864000000000)
+        // DateTime.Now is local time, so the stored value must be local ticks too.
+        if ((currentTime - longTime) > TimeSpan.TicksPerDay)
         {
             cur = 0;//超过一天就清空次数
         }

@@ -581,10 +581,10 @@ public class DataManager : MonoBehaviour
         // s". Arguments beyond the placeholder count are appended at the end, and a string with no
         // 'x' gets args[0] appended.
         string value = string.Empty;
-        string[] shop = str.Split('x');
-        for (int i = 0; i < shop.Length; i++)
+        string[] pieces = str.Split('x');
+        for (int i = 0; i < pieces.Length; i++)
         {
-            value += shop[i];
+            value += pieces[i];
 
             if (args.Length > i)
             {

@@ -770,9 +770,8 @@ public class DataManager : MonoBehaviour
     /// </summary>
     public int GetRoleLv()
     {
-        int index = PlayerPrefs.GetInt("PlayerLevel");
         _savePlayers.level = PlayerPrefs.GetInt("PlayerLevel");
-        return index;
+        return _savePlayers.level;
     }
     public void SetGoleNum(int number)
     {

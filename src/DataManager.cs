@@ -124,7 +124,7 @@ public class DataManager : MonoBehaviour
         // written wins.
         for (int i = 0; i < task.Count; i++)
         {
-            PlayerPrefs.SetInt("task" + task[i].taskId.ToString(), task[i].isFinish == true ? 1 : 0);
+            PlayerPrefs.SetInt("task" + task[i].taskId.ToString(), task[i].isFinish ? 1 : 0);
         }
     }
 
@@ -136,7 +136,7 @@ public class DataManager : MonoBehaviour
         for (int i = 0; i < task.Count; i++)
         {
             // A missing key reads as 0, so a task never saved counts as unfinished.
-            task[i].isFinish = PlayerPrefs.GetInt("task" + task[i].taskId.ToString(), 0) == 1 ? true : false;
+            task[i].isFinish = PlayerPrefs.GetInt("task" + task[i].taskId.ToString(), 0) == 1;
         }
     }
 
@@ -633,13 +633,13 @@ public class DataManager : MonoBehaviour
             {
                 // Keys are built from the array slot i, not from gunId. "IsHave" and "isUse"
                 // differ in case, and load, save and clear must spell them the same way.
-                _savePlayers.haveGuns[i].isHave = PlayerPrefs.GetInt("SaveGunI" + i.ToString() + "IsHave", 1) == 1 ? true : false;
-                _savePlayers.haveGuns[i].isUse = PlayerPrefs.GetInt("SaveGunI" + i.ToString() + "isUse", 1) == 1 ? true : false;
+                _savePlayers.haveGuns[i].isHave = PlayerPrefs.GetInt("SaveGunI" + i.ToString() + "IsHave", 1) == 1;
+                _savePlayers.haveGuns[i].isUse = PlayerPrefs.GetInt("SaveGunI" + i.ToString() + "isUse", 1) == 1;
             }
             else
             {
-                _savePlayers.haveGuns[i].isHave = PlayerPrefs.GetInt("SaveGunI" + i.ToString() + "IsHave") == 1 ? true : false;
-                _savePlayers.haveGuns[i].isUse = PlayerPrefs.GetInt("SaveGunI" + i.ToString() + "isUse") == 1 ? true : false;
+                _savePlayers.haveGuns[i].isHave = PlayerPrefs.GetInt("SaveGunI" + i.ToString() + "IsHave") == 1;
+                _savePlayers.haveGuns[i].isUse = PlayerPrefs.GetInt("SaveGunI" + i.ToString() + "isUse") == 1;
             }
             _savePlayers.haveGuns[i].gunLevel = PlayerPrefs.GetInt("SaveGunI" + i.ToString() + "Level", 1);
             _savePlayers.haveGuns[i].mateIndex = PlayerPrefs.GetInt("SaveGunI" + i.ToString() + "mateIndex", 0);
@@ -987,7 +987,7 @@ public class DataManager : MonoBehaviour
     {
         // A stored step wins over isNeedGuide. The defaults only matter on first run: 1 starts the
         // tutorial, 100 is past every step and maps to 100 in Awake.
-        if (InitData.self.isNeedGuide == true)
+        if (InitData.self.isNeedGuide)
         {
             teacherStep = PlayerPrefs.GetInt("teacherStep", 1);
         }
